@@ -270,7 +270,7 @@ namespace WeldeDor
                     if (value >= this.MaxValue)
                     {
                         // Above the maximum, both the stored limit and the thumb stop at MaxValue.
-                        alen = this.MaxValue * alength;
+                        alen = (this.MaxValue - this.MinValue) * alength + 1;
                         restrictValue = this.MaxValue;
                     }
                     else if (value < this.MinValue)
@@ -282,8 +282,8 @@ namespace WeldeDor
                     else
                     {
                         // At width 300, thumb 10 and range 0–100, each unit is 2.89 px, so value
-                        // 50 gives 50 * 2.89 + 1 = 145.5 px.
-                        alen = value * alength + 1;
+                        // 50 gives (50 - 0) * 2.89 + 1 = 145.5 px.
+                        alen = (value - this.MinValue) * alength + 1;
                         restrictValue = value;
                     }
                     // Both buttons get the same margin so the invisible one, drawn last and above
