@@ -270,7 +270,7 @@ namespace WeldeDor
                     if (value >= this.MaxValue)
                     {
                         // Above the maximum, both the stored limit and the thumb stop at MaxValue.
-                        alen = (this.MaxValue - this.MinValue) * alength + 1;
+                        alen = rv * alength + 1;
                         restrictValue = this.MaxValue;
                     }
                     else if (value < this.MinValue)
