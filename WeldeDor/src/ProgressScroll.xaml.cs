@@ -303,9 +303,9 @@ namespace WeldeDor
         private void myScroll_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             //获取当前点击位置
-            CurrentScrollPosition = e.GetPosition((UIElement)this);
+            CurrentScrollPosition = e.GetPosition(this);
             //判断进度条是否被点击
-            if (sender.Equals((object)ProgressValue))
+            if (sender.Equals(ProgressValue))
             {
                 if (CurrentScrollPosition.X < myThumb.Margin.Left || CurrentScrollPosition.X > myThumb.Margin.Left + myThumb.Width)
                 {
@@ -321,7 +321,7 @@ namespace WeldeDor
         private void myScroll_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             //当鼠标按键抬起的时候，获取当前位置
-            CurrentScrollPosition = e.GetPosition((UIElement)this);
+            CurrentScrollPosition = e.GetPosition(this);
             // Releasing the button ends the drag.
             MovingObject = null;
         }
@@ -342,7 +342,7 @@ namespace WeldeDor
             if (e.LeftButton == MouseButtonState.Pressed && MovingObject != null)
             {
                 //获取当前的鼠标位置
-                Point currentPoint = e.GetPosition((UIElement)this);
+                Point currentPoint = e.GetPosition(this);
                 //判断鼠标是否发生位移，且位移长度是多少
                 double xOffset = currentPoint.X - CurrentScrollPosition.X;
                 if (xOffset != 0)
